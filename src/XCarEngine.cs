@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class XCarEngine : MonoBehaviour 
+{
+	public XCarInput inputBrake;
+}
