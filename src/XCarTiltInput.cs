@@ -20,7 +20,7 @@ public class XCarTiltInput : XCarInput
 		if(GuideItem.forceGuiding){               //引导下的手机横摆控制
 			// Guide steps ordered before Direction ignore tilt entirely, so the car cannot be
 			// steered until the steering guide appears.
-			if ((int)GuideItem.curGuideType < (int)GuideItem.GuideType.Direction) {  //对方向盘之前的引导无反应	
+			if (GuideItem.curGuideType < GuideItem.GuideType.Direction) {  //对方向盘之前的引导无反应	
 				leftInput.inputValue = 0;
 				rightInput.inputValue = 0;
 				return;
